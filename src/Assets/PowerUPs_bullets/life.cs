@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class life : MonoBehaviour
+{
+    float timer;
+    float timeCounter;
+    // Update is called once per frame
+    void Update()
+    {
+        Flip();
+        Shrink();
+        timeCounter += Time.deltaTime;
+        if (timeCounter <= 2)
+        {
+            Shrink();
+        }
+        if (timeCounter > 2 && timeCounter <= 4)
+        {
+            Flip();
+        }
+        if (timeCounter > 4)
+        {
+            timeCounter = 0;
+        }
+    }
+    void Flip()
+    {
+        transform.localScale += new Vector3(.005f, .005f, 0);
+    }
+    void Shrink()
+    {
+        transform.localScale -= new Vector3(.005f, .005f, 0);
+    }
+
+    void OnTriggerEnter2D(Collider2D collider)
+    {
+        if (collider.gameObject.GetComponent<PlayerControler>())
+        {
+            Destroy(gameObject);
+        }
+        
+    }
+}
