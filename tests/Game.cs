@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -10,7 +11,86 @@ static class Game
 {
     public static T Add<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
 
+    public static Component Add(GameObject go, Type script) => (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(go, null);
+
+    public static Component Get(GameObject go, Type script) => (Component)typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(script).Invoke(go, null);
+
     public static Slider Bar() => Add<Slider>("Slider");
+
+    public static void Press(KeyCode key)
+    {
+        Host.Hold(key);
+        Host.Frame();
+        Host.Release(key);
+    }
+
+    public static Camera MainCamera()
+    {
+        var camera = Add<Camera>("Main Camera");
+        camera.tag = "MainCamera";
+        camera.transform.position = new Vector3(0, 0, -15);
+        return camera;
+    }
+
+    public static void Aim(Vector3 world) => Host.Point(Camera.main.WorldToScreenPoint(world));
+
+    public static GameObject Explosion()
+    {
+        var explosion = Host.Prefab("Explosion");
+        explosion.AddComponent<AudioSource>();
+        explosion.AddComponent<Explosion_Sound>().explosion_sound = AudioClip.Create("Explosion", 22050, 1, 44100, false);
+        explosion.AddComponent<Explosion_Destroyer>();
+        return explosion;
+    }
+
+    // A bullet or pickup prefab: its script, a trigger collider and, where the script has one, an explosion.
+    public static GameObject Prefab(string name, Type script, string tag = "Bullet")
+    {
+        var prefab = Host.Prefab(name);
+        prefab.tag = tag;
+        prefab.AddComponent<CircleCollider2D>().isTrigger = true;
+        var component = Add(prefab, script);
+        script.GetField("explosion")?.SetValue(component, Explosion());
+        return prefab;
+    }
+
+    static T Counter<T>() where T : Component, new()
+    {
+        var go = new GameObject(typeof(T).Name);
+        go.AddComponent<Text>();
+        return go.AddComponent<T>();
+    }
+
+    // The player's turret: a shooter with its bullets, ammo texts and bullet type, and its reload bar.
+    public static dynamic Turret(Type shooterType, Type reloadType, Type bulletType, GameObject player)
+    {
+        var turret = new GameObject("Turret");
+        dynamic shooter = Add(turret, shooterType);
+        shooter.audioEmitter = turret.AddComponent<AudioSource>();
+        shooter.shooting_sound = AudioClip.Create("Shot", 22050, 1, 44100, false);
+        shooter.normalbulletPrefab = Prefab("NormalBullet", bulletType);
+        shooter.explosivebulletPrefab = Prefab("ExplosiveBullet", typeof(Explosive_bullet));
+        shooter.piercingbulletPrefab = Prefab("PiercingBullet", typeof(Piercing_bullet));
+        shooter.player = player.transform;
+        shooter.shooter = turret.transform;
+        shooter.spawner = new GameObject("Spawner").transform;
+        shooter.explosive_bullet_text = Counter<Explosive_bullet_text>();
+        shooter.piercing_bullet_text = Counter<Piercing_bullet_text>();
+        var type = Add<Bullet_type>("Bullet_type");
+        type.bullet_type = Add<Text>("Current");
+        type.normal_bullet = Add<Image>("Normal");
+        type.explosive_bullet = Add<Image>("Explosive");
+        type.piercing_bullet = Add<Image>("Piercing");
+        shooter.bullet_type = type;
+        dynamic reload = Add(turret, reloadType);
+        reload.MaxReload = 1f;
+        reload.reloadBar = Add<ReloadScript>("ReloadBar");
+        reload.reloadBar.slider = Bar();
+        reload.shooter = shooter;
+        reload.explosive_bullet = shooter.explosive_bullet_text;
+        reload.piercing_bullet = shooter.piercing_bullet_text;
+        return shooter;
+    }
 
     // The player's tank with its controller, body, damage and UI.
     public static GameObject Player(Vector3 position = default)

@@ -100,6 +100,7 @@ public class MediumTurretShooter : MonoBehaviour
                 if(explosive_bullets_ammount == 0){
                     normal_bullet = true;
                     explosive_bullet = false;
+                    bullet_type.Normal();
                 }
             }
 
@@ -114,6 +115,7 @@ public class MediumTurretShooter : MonoBehaviour
                 if(piercing_bullets_ammount == 0){
                     normal_bullet = true;
                     piercing_bullet = false;
+                    bullet_type.Normal();
                 }
             }
         }

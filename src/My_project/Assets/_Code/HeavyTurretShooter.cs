@@ -91,6 +91,7 @@ public class HeavyTurretShooter : MonoBehaviour
                 {
                     normal_bullet = true;
                     explosive_bullet = false;
+                    bullet_type.Normal();
                 }
             }
 
@@ -106,6 +107,7 @@ public class HeavyTurretShooter : MonoBehaviour
                 {
                     normal_bullet = true;
                     piercing_bullet = false;
+                    bullet_type.Normal();
                 }
             }
 
