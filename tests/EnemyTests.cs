@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class EnemyTests
@@ -43,21 +42,8 @@ public class EnemyTests
         Assert.True(bullet == null);
         var explosion = GameObject.Find("Explosion(Clone)");
         Assert.Equal(explodes, explosion != null);
-        if (explodes)
-        {
-            var sound = GameObject.Find("One shot audio");
-            Assert.Equal(explosion.transform.position, sound.transform.position);
-            Assert.Same(explosion.GetComponent<Explosion_Sound>().explosion_sound, sound.GetComponent<AudioSource>().lastPlayed);
-        }
         Host.Run(0.7f);
         Assert.True(stray.gameObject == null);
-        if (explodes)
-        {
-            Host.Run(0.5f);
-            Assert.True(explosion != null);
-            Host.Run(0.2f);
-            Assert.True(explosion == null);
-        }
     }
 
     static GameObject Tank(Type controller, Vector3 position)
@@ -169,9 +155,7 @@ public class EnemyTests
         Host.Frame();
         Assert.InRange(rammed - health.currentHealth, ramLeast, ramMost);
         int blitzed = health.currentHealth;
-        var blitz = Game.Add<Blitz_Area>("Blitz");
-        blitz.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
-        blitz.transform.position = tank.transform.position;
+        Game.Place<Blitz_Area>(tank.transform.position);
         Host.Run(0.3f);
         Assert.InRange(blitzed - health.currentHealth, blitzLeast, blitzMost);
         health.currentHealth = 20;
@@ -211,11 +195,8 @@ public class EnemyTests
         var player = Game.Player();
         GameObject Car(Vector3 position)
         {
-            var car = new GameObject("Car");
-            car.transform.position = position;
-            car.AddComponent<Animator>();
-            car.AddComponent<BoxCollider2D>();
-            car.AddComponent<Car_bomb_behaviour>().range = 10;
+            var car = Game.Place<Car_bomb_behaviour>(position, trigger: false).gameObject;
+            car.GetComponent<Car_bomb_behaviour>().range = 10;
             var damage = car.AddComponent<Car_bomb_damage>();
             damage.explosion = Game.Explosion();
             damage.car_bomb_health_bar = Game.Add<Car_bomb_health_bar>("Bar");
@@ -248,13 +229,9 @@ public class EnemyTests
     {
         Host.Reset();
         var player = Game.Player();
-        var mine = new GameObject("Mine");
-        mine.transform.position = new Vector3(10, 0, 0);
-        var animator = mine.AddComponent<Animator>();
-        mine.AddComponent<BoxCollider2D>().isTrigger = true;
-        var behaviour = mine.AddComponent<Mine_behaviour>();
-        behaviour.player = player.transform;
-        behaviour.explosion = Game.Explosion();
+        var mine = Game.Place<Mine_behaviour>(new Vector3(10, 0, 0));
+        mine.player = player.transform;
+        var animator = mine.GetComponent<Animator>();
         Host.Frame();
         Assert.True(animator.GetBool("isIdle") && !animator.GetBool("isActive"));
         player.transform.position = new Vector3(3, 0, 0);
@@ -267,7 +244,15 @@ public class EnemyTests
         player.transform.position = new Vector3(10, 0, 0);
         Host.Frame();
         Assert.True(mine == null);
-        Assert.NotNull(GameObject.Find("Explosion(Clone)"));
+        var explosion = GameObject.Find("Explosion(Clone)");
+        Host.Frame();
+        var sound = GameObject.Find("One shot audio");
+        Assert.Equal(explosion.transform.position, sound.transform.position);
+        Assert.Same(explosion.GetComponent<Explosion_Sound>().explosion_sound, sound.GetComponent<AudioSource>().lastPlayed);
+        Host.Run(1.3f);
+        Assert.True(explosion != null);
+        Host.Run(0.1f);
+        Assert.True(explosion == null);
     }
 
     [Fact]

@@ -17,6 +17,20 @@ static class Game
 
     public static Slider Bar() => Add<Slider>("Slider");
 
+    public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
+
+    // A script on its own object with a box collider (a trigger unless said) and, where it has one, an explosion.
+    public static T Place<T>(Vector3 position, bool trigger = true) where T : MonoBehaviour, new()
+    {
+        var go = new GameObject(typeof(T).Name);
+        go.transform.position = position;
+        go.AddComponent<Animator>();
+        go.AddComponent<BoxCollider2D>().isTrigger = trigger;
+        var script = go.AddComponent<T>();
+        typeof(T).GetField("explosion")?.SetValue(script, Explosion());
+        return script;
+    }
+
     public static void Press(KeyCode key)
     {
         Host.Hold(key);
@@ -72,7 +86,6 @@ static class Game
         shooter.explosivebulletPrefab = Prefab("ExplosiveBullet", typeof(Explosive_bullet));
         shooter.piercingbulletPrefab = Prefab("PiercingBullet", typeof(Piercing_bullet));
         shooter.player = player.transform;
-        shooter.shooter = turret.transform;
         shooter.spawner = new GameObject("Spawner").transform;
         shooter.explosive_bullet_text = Counter<Explosive_bullet_text>();
         shooter.piercing_bullet_text = Counter<Piercing_bullet_text>();

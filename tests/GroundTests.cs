@@ -4,27 +4,17 @@ using Xunit;
 
 public class GroundTests
 {
-    static T Area<T>(Vector3 position) where T : MonoBehaviour, new()
-    {
-        var area = Game.Add<T>(typeof(T).Name);
-        area.transform.position = position;
-        var box = area.gameObject.AddComponent<BoxCollider2D>();
-        box.size = new Vector2(4, 4);
-        box.isTrigger = true;
-        return area;
-    }
-
     [Fact]
     public void MudSlowsThePlayerWhileIn()
     {
         Host.Reset();
         var player = Game.Player();
         var body = player.GetComponent<Rigidbody2D>();
-        Area<Mud>(new Vector3(10, 0, 0));
+        Game.Place<Mud>(new Vector3(10, 0, 0));
         Host.Frame();
         Assert.Equal(0f, body.drag);
 
-        player.transform.position = new Vector3(9, 1, 0);
+        player.transform.position = new Vector3(9.5f, 0.5f, 0);
         Host.Frame();
         Assert.Equal(4f, body.drag);
         player.transform.position = new Vector3(0, 0, 0);
@@ -38,7 +28,7 @@ public class GroundTests
         Host.Reset();
         var player = Game.Player();
         var body = player.GetComponent<Rigidbody2D>();
-        var river = Area<River>(new Vector3(10, 0, 0));
+        var river = Game.Place<River>(new Vector3(10, 0, 0));
         river.timerMax = 3;
         river.Player = player;
         river.drownText = Game.Add<Text>("DrownText");

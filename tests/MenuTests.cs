@@ -5,8 +5,6 @@ using Xunit;
 
 public class MenuTests
 {
-    static string Scene => SceneManager.GetActiveScene().name;
-
     [Fact]
     public void MenuButtonsLoadTheirScenesAndQuit()
     {
@@ -27,14 +25,14 @@ public class MenuTests
         Host.Frame();
 
         howToPlay.HowToButton.onClick.Invoke();
-        Assert.Equal("HowToPlay", Scene);
+        Assert.Equal("HowToPlay", Game.Scene);
         credits.quitGame.onClick.Invoke();
-        Assert.Equal("Credits", Scene);
+        Assert.Equal("Credits", Game.Scene);
         levels.levelMenu.onClick.Invoke();
-        Assert.Equal("LevelSelect", Scene);
+        Assert.Equal("LevelSelect", Game.Scene);
         Time.timeScale = 0;
         back.back.onClick.Invoke();
-        Assert.Equal("Intro_Scene", Scene);
+        Assert.Equal("Intro_Scene", Game.Scene);
         Assert.Equal(1f, Time.timeScale);
         quit.quitGame.onClick.Invoke();
         Assert.True(quitting);
@@ -54,10 +52,10 @@ public class MenuTests
         foreach (var (button, level) in new[] { (select.Ebro, 1), (select.Dunkirk, 2), (select.Alamein, 3) })
         {
             button.onClick.Invoke();
-            Assert.Equal("PreLevel_0" + level, Scene);
+            Assert.Equal("PreLevel_0" + level, Game.Scene);
             Assert.Equal(level, LevelSelect.levelCount);
             select.TryAgainButton.onClick.Invoke();
-            Assert.Equal("Level_0" + level, Scene);
+            Assert.Equal("Level_0" + level, Game.Scene);
         }
     }
 
@@ -124,18 +122,18 @@ public class MenuTests
         var player = new GameObject("Player");
         new GameObject("Lose").AddComponent<LoseCondition1>().Player = player;
         Host.Frame();
-        Assert.Equal("", Scene);
+        Assert.Equal("", Game.Scene);
         Object.Destroy(player);
         Host.Frame();
         Host.Frame();
-        Assert.Equal("Lose", Scene);
+        Assert.Equal("Lose", Game.Scene);
 
         Host.Reset();
         new GameObject("TemporalLose").AddComponent<TemporalLose>();
         Host.Frame();
-        Assert.Equal("", Scene);
+        Assert.Equal("", Game.Scene);
         Host.Hold(KeyCode.L);
         Host.Frame();
-        Assert.Equal("Lose", Scene);
+        Assert.Equal("Lose", Game.Scene);
     }
 }

@@ -50,9 +50,7 @@ public class PlayerTests
         Host.Reset();
         var player = Game.Player();
         var controler = player.GetComponent<PlayerControler>();
-        var oil = Game.Add<OilDestroyer>("Oil");
-        oil.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
-        oil.transform.position = new Vector3(5, 0, 0);
+        var oil = Game.Place<OilDestroyer>(new Vector3(5, 0, 0));
         Host.Frame();
         Assert.Equal(5f, controler.speed);
 
@@ -166,17 +164,6 @@ public class TurretTests
 
 public class HealthTests
 {
-    static T Touching<T>(GameObject player, bool trigger = true) where T : MonoBehaviour, new()
-    {
-        var hit = new GameObject(typeof(T).Name);
-        hit.transform.position = player.transform.position;
-        hit.AddComponent<Animator>();
-        hit.AddComponent<BoxCollider2D>().isTrigger = trigger;
-        var script = hit.AddComponent<T>();
-        typeof(T).GetField("explosion")?.SetValue(script, Game.Explosion());
-        return script;
-    }
-
     [Fact]
     public void BulletsMinesRamsAndBlitzHurtAndTheSecondLifeRefills()
     {
@@ -188,31 +175,31 @@ public class HealthTests
         Host.Frame();
         Assert.Equal(200f, bar.value);
 
-        var bullet = Touching<Normal_Enemy_Bullet>(player);
+        var bullet = Game.Place<Normal_Enemy_Bullet>(new Vector3());
         Host.Frame();
         Assert.True(bullet == null);
         Assert.InRange(damage.currentHealth, 176, 185);
         Assert.Equal(damage.currentHealth, bar.value);
         var health = damage.currentHealth;
-        Touching<Mine_behaviour>(player).player = player.transform;
+        Game.Place<Mine_behaviour>(new Vector3()).player = player.transform;
         Host.Frame();
         Assert.Equal(health - 30, damage.currentHealth);
-        Touching<Car_bomb_behaviour>(player, trigger: false);
+        Game.Place<Car_bomb_behaviour>(new Vector3(), trigger: false);
         Host.Frame();
         Assert.Equal(health - 80, damage.currentHealth);
-        var blitz = Touching<Blitz_Area>(player);
+        var blitz = Game.Place<Blitz_Area>(new Vector3());
         Host.Run(1.5f);
         UnityEngine.Object.Destroy(blitz.gameObject);
         Assert.InRange(health - 80 - damage.currentHealth, 10, 38);
 
         damage.currentHealth = 10;
-        Touching<Normal_Enemy_Bullet>(player);
+        Game.Place<Normal_Enemy_Bullet>(new Vector3());
         Host.Frame();
         Assert.False(damage.hearts_destroyer.heart2.enabled);
         Assert.Equal(200, damage.currentHealth);
         Assert.Equal(200f, bar.value);
         damage.currentHealth = 10;
-        Touching<Normal_Enemy_Bullet>(player);
+        Game.Place<Normal_Enemy_Bullet>(new Vector3());
         Host.Frame();
         Assert.False(damage.hearts_destroyer.heart1.enabled);
         Assert.True(player == null);
