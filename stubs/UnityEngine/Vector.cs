@@ -25,8 +25,6 @@ namespace UnityEngine
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
-
-        public override string ToString() => $"({x:F2}, {y:F2})";
     }
 
     public struct Vector3
@@ -50,8 +48,6 @@ namespace UnityEngine
 
         public Vector3 normalized => Normalize(this);
 
-        public void Normalize() => this = Normalize(this);
-
         public static Vector3 Normalize(Vector3 value)
         {
             var length = value.magnitude;
@@ -67,8 +63,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
 
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-
-        public static Vector3 operator *(float d, Vector3 a) => a * d;
 
         public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 
