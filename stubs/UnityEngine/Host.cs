@@ -65,7 +65,7 @@ namespace UnityEngine
             Time.elapsed += Time.deltaTime;
             foreach (var script in Scripts().Where(s => !s.started).ToArray())
             {
-                if (script.running && !script.started)
+                if (script.running)
                 {
                     script.started = true;
                     script.Send("Start");

@@ -12,8 +12,6 @@ namespace UnityEngine
 
         internal Vector2 centre => transform.position;
 
-        internal bool live => running;
-
         internal virtual Vector2 halfSize => new Vector2();
 
         internal virtual float radius2D => 0f;
@@ -113,7 +111,7 @@ namespace UnityEngine
         static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
         internal static IEnumerable<Collider2D> colliders =>
-            Host.scene.ToArray().SelectMany(go => go.components.OfType<Collider2D>()).Where(c => c.live);
+            Host.scene.ToArray().SelectMany(go => go.components.OfType<Collider2D>()).Where(c => c.running);
 
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
         {
