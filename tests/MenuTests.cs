@@ -66,6 +66,11 @@ public class MenuTests
         var pause = new GameObject("Pause").AddComponent<Pause>();
         pause.resume = Game.Add<Button>("Resume");
         pause.canvasPause = new GameObject("CanvasPause");
+        var tank = Game.Place<Heavy_E_Health>(new Vector3(), trigger: false);
+        tank.Heavy_E_Health_Bar = Game.Add<Heavy_E_Health_Bar>("Bar");
+        tank.Heavy_E_Health_Bar.slider = Game.Bar();
+        tank.Heavy_E_Health_Bar.tank = tank.transform;
+        Game.Place<Blitz_Area>(new Vector3());
         Host.Frame();
         Assert.False(pause.canvasPause.activeSelf);
 
@@ -74,11 +79,16 @@ public class MenuTests
         Host.Release(KeyCode.Escape);
         Assert.Equal(0f, Time.timeScale);
         Assert.True(pause.canvasPause.activeSelf);
+        int paused = tank.currentHealth;
+        Host.Run(1f);
+        Assert.Equal(paused, tank.currentHealth);
 
         pause.resume.onClick.Invoke();
         Host.Frame();
         Assert.False(pause.canvasPause.activeSelf);
         Assert.Equal(1f, Time.timeScale);
+        Host.Run(0.3f);
+        Assert.True(tank.currentHealth < paused);
     }
 
     static GameObject Music(AudioClip clip)

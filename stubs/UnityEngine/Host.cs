@@ -71,9 +71,13 @@ namespace UnityEngine
                     script.Send("Start");
                 }
             }
-            foreach (var body in scene.Where(go => go.inScene && go.active).SelectMany(go => go.components.OfType<Rigidbody2D>()).ToArray())
-                body.Step();
-            Physics2D.Step();
+            // No physics step while the game is paused.
+            if (Time.deltaTime > 0)
+            {
+                foreach (var body in scene.Where(go => go.inScene && go.active).SelectMany(go => go.components.OfType<Rigidbody2D>()).ToArray())
+                    body.Step();
+                Physics2D.Step();
+            }
             foreach (var message in new[] { "Update", "LateUpdate" })
             {
                 foreach (var script in Scripts().Where(s => s.started).ToArray())
