@@ -17,8 +17,7 @@ public class EnemyTests
     {
         var wall = new GameObject("Wall") { tag = "Wall" };
         wall.transform.position = position;
-        wall.AddComponent<CompositeCollider2D>().size = new Vector2(1, 4);
-        wall.AddComponent<BoxCollider>();
+        wall.AddComponent<BoxCollider2D>().size = new Vector2(1, 4);
         return wall;
     }
 
@@ -131,6 +130,10 @@ public class EnemyTests
         stray.deathtime = 1f;
         Host.Run(1.02f);
         Assert.True(stray.gameObject == null);
+        Wall(new Vector3(-50, 0, 0));
+        var blocked = Shot(script.EnemyBullet, typeof(Normal_Enemy_Bullet), new Vector3(-50, 0, 0));
+        Host.Frame();
+        Assert.True(blocked.gameObject == null);
     }
 
     static readonly (Type bullet, int least, int most)[] Hits =
@@ -158,6 +161,10 @@ public class EnemyTests
         Game.Place<Blitz_Area>(tank.transform.position);
         Host.Run(0.3f);
         Assert.InRange(blitzed - health.currentHealth, blitzLeast, blitzMost);
+        blitzed = health.currentHealth;
+        for (var i = 0; i < 3; i++)
+            Host.Frame(3f);
+        Assert.InRange(blitzed - health.currentHealth, 2 * blitzLeast, 3 * blitzMost);
         health.currentHealth = 20;
         Shot(Game.Prefab("Last", typeof(Normal_Ally_Bullet)), typeof(Normal_Ally_Bullet), tank.transform.position);
         Host.Frame();

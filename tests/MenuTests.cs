@@ -80,7 +80,7 @@ public class MenuTests
         Assert.Equal(0f, Time.timeScale);
         Assert.True(pause.canvasPause.activeSelf);
         int paused = tank.currentHealth;
-        Host.Run(1f);
+        Host.Run(9f);
         Assert.Equal(paused, tank.currentHealth);
 
         pause.resume.onClick.Invoke();

@@ -191,6 +191,11 @@ public class HealthTests
         Host.Run(1.5f);
         UnityEngine.Object.Destroy(blitz.gameObject);
         Assert.InRange(health - 80 - damage.currentHealth, 10, 38);
+        health = damage.currentHealth;
+        Game.Place<Blitz_Area>(new Vector3());
+        for (var i = 0; i < 3; i++)
+            Host.Frame(3f);
+        Assert.InRange(health - damage.currentHealth, 10, 57);
 
         damage.currentHealth = 10;
         Game.Place<Normal_Enemy_Bullet>(new Vector3());
@@ -240,6 +245,10 @@ public class HealthTests
         Assert.InRange(alphas.Min(), -0.01f, 0.01f);
         Assert.InRange(alphas.Max(), 0.99f, 1.01f);
         Assert.True(alphas[300] > alphas[299] && alphas[550] < alphas[549]);
+        damage.currentHealth = 190;
+        Host.Hold(KeyCode.E);
+        Host.Run(3.1f);
+        Assert.Equal(200, damage.currentHealth);
     }
 
     [Fact]

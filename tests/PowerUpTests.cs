@@ -69,6 +69,11 @@ public class PowerUpTests
         damage.Damage(200);
         Host.Frame();
         Assert.True(player != null);
+        Game.Place<life>(new Vector3());
+        Game.Place<life>(new Vector3());
+        Host.Frame();
+        damage.Damage(200);
+        Assert.Equal(200, damage.currentHealth);
     }
 
     [Fact]
@@ -169,6 +174,12 @@ public class PowerUpTests
         UnityEngine.Object.Instantiate(Game.Prefab("EnemyBullet", typeof(Normal_Enemy_Bullet)), special.transform.position, Quaternion.identity);
         Host.Frame();
         Assert.InRange(health.special_Tank_Health_Bar.slider.value, 350 - 24, 350 - 15);
+        Random.InitState(4);
+        var hit = health.currentHealth;
+        Game.Place<Blitz_Area>(special.transform.position);
+        Host.Frame(0.8f);
+        Host.Frame(0.8f);
+        Assert.True(hit - health.currentHealth > 24);
 
         Game.Press(KeyCode.Q);
         Assert.True(player.activeSelf && !special.activeSelf && controler.canvas.activeSelf && controler.lowHP.activeSelf);

@@ -86,7 +86,7 @@ public class Car_bomb_behaviour : MonoBehaviour
             }
 
             float distance = 1.2f;
-            Vector3 direction1 = Vector3.Normalize(player.position - base.transform.position);
+            Vector3 direction1 = Vector3.Normalize(nextPos - base.transform.position);
             RaycastHit2D ray = Physics2D.Raycast((Vector2)base.transform.position + (Vector2)direction1*distance, (Vector2)(nextPos - base.transform.position));
 
             //verify line-of-sight

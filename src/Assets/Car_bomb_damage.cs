@@ -23,7 +23,7 @@ public class Car_bomb_damage : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        timerCounter += Time.fixedDeltaTime;
+        timerCounter += Time.deltaTime;
     }
 
     void OnCollisionEnter2D(Collision2D collision)

@@ -21,7 +21,7 @@ public class Heavy_E_Health : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        timerCounter += Time.fixedDeltaTime;
+        timerCounter += Time.deltaTime;
     }
 
     void OnCollisionEnter2D(Collision2D collision)

@@ -104,7 +104,7 @@ public class Heavy_Enemy_Controller : MonoBehaviour
 
             // verify line-of-sight
             float dis = 1.2f;
-            Vector3 direction1 = Vector3.Normalize(player.position - base.transform.position);
+            Vector3 direction1 = Vector3.Normalize(nextPos - base.transform.position);
             RaycastHit2D ray = Physics2D.Raycast((Vector2)base.transform.position + (Vector2)direction1*dis, (Vector2)(nextPos - base.transform.position));
             if (ray.collider != null){
                 if (ray.collider.tag == "Wall" && ray.distance - 2 <= distance_EnemyToNextPos){ 

@@ -17,7 +17,7 @@ public class Blitz_Area : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        timer += Time.fixedDeltaTime;
+        timer += Time.deltaTime;
         if(timer>=areaDisappear)
         {
             Destroy(gameObject);

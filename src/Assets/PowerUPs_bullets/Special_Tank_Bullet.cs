@@ -15,7 +15,7 @@ public class Special_Tank_Bullet : MonoBehaviour
 
     void Update()
     {
-        timer += Time.fixedDeltaTime;
+        timer += Time.deltaTime;
         if (timer >= deathtime)
         {
             Destroy(gameObject);

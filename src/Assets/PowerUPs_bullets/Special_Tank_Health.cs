@@ -17,7 +17,7 @@ public class Special_Tank_Health : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        timerCounter += Time.fixedDeltaTime;
+        timerCounter += Time.deltaTime;
     }
     void OnCollisionEnter2D(Collision2D collision)
     {

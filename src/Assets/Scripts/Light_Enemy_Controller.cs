@@ -114,7 +114,7 @@ public class Light_Enemy_Controller : MonoBehaviour
                     nextPosition();
             }
             float px_del_tanque = 1.2f;
-            Vector3 dir = Vector3.Normalize(player.position - transform.position);
+            Vector3 dir = Vector3.Normalize(nextPos - transform.position);
             RaycastHit2D hit = Physics2D.Raycast(transform.position + dir*px_del_tanque, (nextPos - transform.position));
             if (hit.collider != null && hit.collider.tag == "Wall" && ((hit.distance -2f) <= nextPosDistance))
             {

@@ -19,7 +19,7 @@ public class Light_enemy_damage : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        timerCounter += Time.fixedDeltaTime;
+        timerCounter += Time.deltaTime;
     }
 
     void OnCollisionEnter2D(Collision2D collision)

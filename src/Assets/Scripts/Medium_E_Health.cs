@@ -19,7 +19,7 @@ public class Medium_E_Health : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        timerCounter += Time.fixedDeltaTime;
+        timerCounter += Time.deltaTime;
     }
 
     void OnCollisionEnter2D(Collision2D collision)

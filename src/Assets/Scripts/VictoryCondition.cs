@@ -50,6 +50,7 @@ public class VictoryCondition : MonoBehaviour
         else
         {
             timeInBase = 0f;
+            ReloadTime = 0;
             canvasCapture.SetActive(false);
         }
 

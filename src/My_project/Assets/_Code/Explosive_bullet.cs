@@ -17,7 +17,7 @@ public class Explosive_bullet : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        timer += Time.fixedDeltaTime;
+        timer += Time.deltaTime;
         if (timer >= deathtime)
         {
             Destroy(this.gameObject);
@@ -28,7 +28,7 @@ public class Explosive_bullet : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if ((collision.gameObject.GetComponent<Light_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Medium_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Heavy_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Car_bomb_behaviour>() != null) || (collision.gameObject.GetComponent<Normal_Enemy_Bullet>() != null) || (collision.gameObject.GetComponent<BoxCollider>() != null))
+        if ((collision.gameObject.GetComponent<Light_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Medium_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Heavy_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Car_bomb_behaviour>() != null) || (collision.gameObject.GetComponent<Normal_Enemy_Bullet>() != null) || (collision.gameObject.GetComponent<BoxCollider2D>() != null))
         {
             Instantiate(explosion, transform.position, Quaternion.identity);
             Destroy(this.gameObject);

@@ -17,7 +17,7 @@ public class Heavy_Ally_Bullet : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        timer += Time.fixedDeltaTime;
+        timer += Time.deltaTime;
         if (timer >= deathtime)
         {
             Destroy(this.gameObject);

@@ -16,7 +16,7 @@ public class Piercing_bullet : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        timer += Time.fixedDeltaTime;
+        timer += Time.deltaTime;
         if (timer >= deathtime)
         {
             Destroy(this.gameObject);
@@ -27,7 +27,7 @@ public class Piercing_bullet : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if ((collision.gameObject.GetComponent<Light_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Medium_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Heavy_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Car_bomb_behaviour>() != null) || (collision.gameObject.GetComponent<Normal_Enemy_Bullet>() != null) || (collision.gameObject.GetComponent<BoxCollider>() != null))
+        if ((collision.gameObject.GetComponent<Light_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Medium_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Heavy_Enemy_Controller>() != null) || (collision.gameObject.GetComponent<Car_bomb_behaviour>() != null) || (collision.gameObject.GetComponent<Normal_Enemy_Bullet>() != null) || (collision.gameObject.GetComponent<BoxCollider2D>() != null))
 
         {
             Destroy(this.gameObject);

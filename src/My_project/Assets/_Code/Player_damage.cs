@@ -32,7 +32,7 @@ public class Player_damage : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        timerCounter += Time.fixedDeltaTime;
+        timerCounter += Time.deltaTime;
         if (Input.GetKey(KeyCode.E))
         {
             reparation_last_used = reparation_last_used + Time.deltaTime;
@@ -103,7 +103,7 @@ public class Player_damage : MonoBehaviour
             GameObject.Destroy(this.gameObject);
 
         }
-        if (currentHealth <= 0 && lives == 2)
+        if (currentHealth <= 0 && lives >= 2)
         {
             hearts_destroyer.Lives(lives);
             lives--;
@@ -119,7 +119,7 @@ public class Player_damage : MonoBehaviour
 
     void Repair(int repair)
     {
-        currentHealth = currentHealth + repair;
+        currentHealth = Mathf.Min(currentHealth + repair, maxHealth);
         ally_health_bar.SetHealth(currentHealth);
 
     }
