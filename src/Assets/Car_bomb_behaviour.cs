@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class Car_bomb_behaviour : MonoBehaviour
 {
@@ -15,8 +14,8 @@ public class Car_bomb_behaviour : MonoBehaviour
     Animator animator;
     
     void nextPosition(){
-    randomPoint = UnityEngine.Random.insideUnitCircle*nextPosArea;
-            nextPos = randomPoint + base.transform.position;
+    randomPoint = Random.insideUnitCircle*nextPosArea;
+            nextPos = randomPoint + transform.position;
     }
 
     // Start is called before the first frame update
@@ -25,7 +24,7 @@ public class Car_bomb_behaviour : MonoBehaviour
         animator = GetComponent<Animator>();
 
         player = GameObject.Find("Player").transform;
-        firstPos = new Vector3(base.transform.position.x, base.transform.position.y, 0f);
+        firstPos = new Vector3(transform.position.x, transform.position.y, 0f);
 
         nextPosition();
     }
@@ -36,8 +35,8 @@ public class Car_bomb_behaviour : MonoBehaviour
         bool PlayerInsight()
         {
             float distance = 1.2f;
-            Vector3 direction = Vector3.Normalize(player.position - base.transform.position);
-            RaycastHit2D ray = Physics2D.Raycast((Vector2)base.transform.position + (Vector2)direction*distance, (Vector2)direction);
+            Vector3 direction = Vector3.Normalize(player.position - transform.position);
+            RaycastHit2D ray = Physics2D.Raycast(transform.position + direction*distance, direction);
 
             if (ray.collider != null){
                 if (ray.collider.gameObject.name == "Player"){return true;
@@ -51,9 +50,9 @@ public class Car_bomb_behaviour : MonoBehaviour
         animator.SetBool("isIdle", true);
         animator.SetBool("isMoving", false);
 
-        float distance_EnemyToNextPos = Vector3.Distance(nextPos, base.transform.position);
+        float distance_EnemyToNextPos = Vector3.Distance(nextPos, transform.position);
 
-        Vector3 direction = new Vector3(player.position.x - base.transform.position.x, player.position.y - base.transform.position.y, 0); 
+        Vector3 direction = new Vector3(player.position.x - transform.position.x, player.position.y - transform.position.y, 0); 
         float distance_EnemyToPlayer = direction.magnitude;
 
         if(distance_EnemyToPlayer <= 4){
@@ -68,32 +67,32 @@ public class Car_bomb_behaviour : MonoBehaviour
         {
             animator.SetBool("isIdle", false);
             animator.SetBool("isMoving", true);
-            base.transform.position = base.transform.position + (Vector3.Normalize(player.position - base.transform.position) * movementSpeed) * Time.deltaTime;
-            base.transform.up = new Vector3(player.position.x - base.transform.position.x, player.position.y - base.transform.position.y, 0); 
+            transform.position = transform.position + (Vector3.Normalize(player.position - transform.position) * movementSpeed) * Time.deltaTime;
+            transform.up = new Vector3(player.position.x - transform.position.x, player.position.y - transform.position.y, 0); 
         } 
         //go to next position
-        if(PlayerInsight() == false && firstPos != base.transform.position)
+        if(PlayerInsight() == false && firstPos != transform.position)
         {
             animator.SetBool("isIdle", false);
             animator.SetBool("isMoving", true);
-            base.transform.position = base.transform.position + (Vector3.Normalize(nextPos - base.transform.position) * movementSpeed) * Time.deltaTime;
-            base.transform.up = nextPos - base.transform.position;
+            transform.position = transform.position + (Vector3.Normalize(nextPos - transform.position) * movementSpeed) * Time.deltaTime;
+            transform.up = nextPos - transform.position;
 
             if(distance_EnemyToNextPos <= 0.2f){
-                randomPoint = UnityEngine.Random.insideUnitCircle*nextPosArea;
-                nextPos = randomPoint + base.transform.position;
+                randomPoint = Random.insideUnitCircle*nextPosArea;
+                nextPos = randomPoint + transform.position;
                 nextPosition(); // go to new position
             }
 
             float distance = 1.2f;
-            Vector3 direction1 = Vector3.Normalize(nextPos - base.transform.position);
-            RaycastHit2D ray = Physics2D.Raycast((Vector2)base.transform.position + (Vector2)direction1*distance, (Vector2)(nextPos - base.transform.position));
+            Vector3 direction1 = Vector3.Normalize(nextPos - transform.position);
+            RaycastHit2D ray = Physics2D.Raycast(transform.position + direction1*distance, nextPos - transform.position);
 
             //verify line-of-sight
             if (ray.collider != null){
                 if (ray.collider.tag == "Wall" && ray.distance - 2 <= distance_EnemyToNextPos){ 
-                    randomPoint = UnityEngine.Random.insideUnitCircle*nextPosArea;
-                    nextPos = randomPoint + base.transform.position;
+                    randomPoint = Random.insideUnitCircle*nextPosArea;
+                    nextPos = randomPoint + transform.position;
                     nextPosition(); // go to new position
                 }
             }        

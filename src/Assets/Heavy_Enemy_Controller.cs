@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class Heavy_Enemy_Controller : MonoBehaviour
 {
@@ -24,8 +23,8 @@ public class Heavy_Enemy_Controller : MonoBehaviour
     float audio_cold_down = 6.1f;
     
     void nextPosition(){
-    randomPoint = UnityEngine.Random.insideUnitCircle*nextPosArea;
-            nextPos = randomPoint + base.transform.position;
+    randomPoint = Random.insideUnitCircle*nextPosArea;
+            nextPos = randomPoint + transform.position;
     }
 
     // Start is called before the first frame update
@@ -34,7 +33,7 @@ public class Heavy_Enemy_Controller : MonoBehaviour
         animator = GetComponent<Animator>();
 
         player = GameObject.Find("Player").transform;
-        firstPos = new Vector3(base.transform.position.x, base.transform.position.y, 0f);
+        firstPos = new Vector3(transform.position.x, transform.position.y, 0f);
 
         nextPosition();
 
@@ -48,8 +47,8 @@ public class Heavy_Enemy_Controller : MonoBehaviour
         bool PlayerInsight()
         {
             float distance = 1.2f;
-            Vector3 direction = Vector3.Normalize(player.position - base.transform.position);
-            RaycastHit2D ray = Physics2D.Raycast((Vector2)base.transform.position + (Vector2)direction*distance, (Vector2)direction);
+            Vector3 direction = Vector3.Normalize(player.position - transform.position);
+            RaycastHit2D ray = Physics2D.Raycast(transform.position + direction*distance, direction);
 
             if (ray.collider != null){
                 if (ray.collider.gameObject.name == "Player"){return true;}
@@ -62,12 +61,12 @@ public class Heavy_Enemy_Controller : MonoBehaviour
 
         animator.SetBool("isIdle", true);
         animator.SetBool("isMoving", false);
-        pivot.position = new Vector3(base.transform.position.x, base.transform.position.y, -1f);
+        pivot.position = new Vector3(transform.position.x, transform.position.y, -1f);
 
-        Vector3 direction = new Vector3(player.position.x - base.transform.position.x, player.position.y - base.transform.position.y, 0); 
+        Vector3 direction = new Vector3(player.position.x - transform.position.x, player.position.y - transform.position.y, 0); 
         float distance_EnemyToPlayer = direction.magnitude;
 
-        float distance_EnemyToNextPos = Vector3.Distance(nextPos, base.transform.position);
+        float distance_EnemyToNextPos = Vector3.Distance(nextPos, transform.position);
 
         PlayerInsight();
 
@@ -75,8 +74,8 @@ public class Heavy_Enemy_Controller : MonoBehaviour
         if(distance_EnemyToPlayer < maxRange && distance_EnemyToPlayer > minRange && PlayerInsight()){
             animator.SetBool("isIdle", false);
             animator.SetBool("isMoving", true);
-            base.transform.position = base.transform.position + (Vector3.Normalize(player.position - base.transform.position) * movementSpeed) * Time.deltaTime;
-            base.transform.up = new Vector3(player.position.x - base.transform.position.x, player.position.y - base.transform.position.y, 0); 
+            transform.position = transform.position + (Vector3.Normalize(player.position - transform.position) * movementSpeed) * Time.deltaTime;
+            transform.up = new Vector3(player.position.x - transform.position.x, player.position.y - transform.position.y, 0); 
             if(audios_number == 0){Play();}
         }
 
@@ -88,31 +87,31 @@ public class Heavy_Enemy_Controller : MonoBehaviour
         }
 
         // go to next position
-        if(PlayerInsight() == false && firstPos != base.transform.position)
+        if(PlayerInsight() == false && firstPos != transform.position)
         {
             animator.SetBool("isIdle", false);
             animator.SetBool("isMoving", true);
-            base.transform.position = base.transform.position + (Vector3.Normalize(nextPos - base.transform.position) * movementSpeed) * Time.deltaTime;
-            base.transform.up = nextPos - base.transform.position;
+            transform.position = transform.position + (Vector3.Normalize(nextPos - transform.position) * movementSpeed) * Time.deltaTime;
+            transform.up = nextPos - transform.position;
             if(audios_number == 0){Play();}
 
             if(distance_EnemyToNextPos <= 0.2f){
-                randomPoint = UnityEngine.Random.insideUnitCircle*nextPosArea;
-                nextPos = randomPoint + base.transform.position;
+                randomPoint = Random.insideUnitCircle*nextPosArea;
+                nextPos = randomPoint + transform.position;
                 nextPosition(); // go to new position
             }
 
             // verify line-of-sight
             float dis = 1.2f;
-            Vector3 direction1 = Vector3.Normalize(nextPos - base.transform.position);
-            RaycastHit2D ray = Physics2D.Raycast((Vector2)base.transform.position + (Vector2)direction1*dis, (Vector2)(nextPos - base.transform.position));
+            Vector3 direction1 = Vector3.Normalize(nextPos - transform.position);
+            RaycastHit2D ray = Physics2D.Raycast(transform.position + direction1*dis, nextPos - transform.position);
             if (ray.collider != null){
                 if (ray.collider.tag == "Wall" && ray.distance - 2 <= distance_EnemyToNextPos){ 
                     Debug.Log("collider In Range! : " + ray.distance.ToString());
                     Debug.Log("Distance to POINT: " + distance_EnemyToNextPos.ToString());
                     Debug.Log("Wall In Range!");
-                    randomPoint = UnityEngine.Random.insideUnitCircle*nextPosArea;
-                    nextPos = randomPoint + base.transform.position;
+                    randomPoint = Random.insideUnitCircle*nextPosArea;
+                    nextPos = randomPoint + transform.position;
                     nextPosition(); // go to new position
                 }
             }        

@@ -26,8 +26,8 @@ public class Heavy_Enemy_Turrer : MonoBehaviour
         bool PlayerInsight()
         {
             float distance = 1.2f;
-            Vector3 direction = Vector3.Normalize(player.position - base.transform.position);
-            RaycastHit2D ray = Physics2D.Raycast((Vector2)base.transform.position + (Vector2)direction*distance, (Vector2)direction);
+            Vector3 direction = Vector3.Normalize(player.position - transform.position);
+            RaycastHit2D ray = Physics2D.Raycast(transform.position + direction*distance, direction);
 
             if (ray.collider != null && ray.collider.gameObject.name == "Player"){
                 return true;
@@ -35,13 +35,13 @@ public class Heavy_Enemy_Turrer : MonoBehaviour
             else {return false;}
         }
 
-        Vector3 direction = new Vector3(player.position.x - base.transform.position.x, player.position.y - base.transform.position.y, 0); 
+        Vector3 direction = new Vector3(player.position.x - transform.position.x, player.position.y - transform.position.y, 0); 
         float distance_EnemyToPlayer = direction.magnitude;
 
         PlayerInsight();
 
         if (distance_EnemyToPlayer <= maxRange && PlayerInsight()){
-            Vector3 diference = player.position - base.transform.position;
+            Vector3 diference = player.position - transform.position;
             float rotationZ = Mathf.Atan2(diference.y, diference.x) * Mathf.Rad2Deg - 90f;
             rb.rotation = rotationZ;
             shoot();

@@ -24,7 +24,7 @@ public class Light_enemy_damage : MonoBehaviour
 
     void OnCollisionEnter2D(Collision2D collision)
     {
-        if (collision.gameObject.GetComponent<PlayerControler>() == true)
+        if (collision.gameObject.GetComponent<PlayerControler>())
         {
             Damage(Random.Range(20, 25)); 
         }
@@ -33,27 +33,27 @@ public class Light_enemy_damage : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.GetComponent<Normal_Ally_Bullet>() == true)
+        if (collision.gameObject.GetComponent<Normal_Ally_Bullet>())
         {
             Damage(20); 
         }
 
-        if (collision.gameObject.GetComponent<Medium_Ally_Bullet>() == true)
+        if (collision.gameObject.GetComponent<Medium_Ally_Bullet>())
         {
             Damage(30); 
         }
 
-        if (collision.gameObject.GetComponent<Heavy_Ally_Bullet>() == true)
+        if (collision.gameObject.GetComponent<Heavy_Ally_Bullet>())
         {
             Damage(40); 
         }
 
-        if (collision.gameObject.GetComponent<Explosive_bullet>() == true || collision.gameObject.GetComponent<Piercing_bullet>() == true)
+        if (collision.gameObject.GetComponent<Explosive_bullet>() || collision.gameObject.GetComponent<Piercing_bullet>())
         {
             Damage(55); 
         }
 
-        if (collision.gameObject.GetComponent<Special_Tank_Bullet>() == true)
+        if (collision.gameObject.GetComponent<Special_Tank_Bullet>())
         {
             Damage(Random.Range(30, 45)); 
         }
@@ -61,7 +61,7 @@ public class Light_enemy_damage : MonoBehaviour
 
     void OnTriggerStay2D(Collider2D collision)
     {
-        if (collision.gameObject.GetComponent<Blitz_Area>() == true && timerCounter >= damageTime)
+        if (collision.gameObject.GetComponent<Blitz_Area>() && timerCounter >= damageTime)
         {
             Damage(Random.Range(15, 20)); 
             timerCounter = 0f;

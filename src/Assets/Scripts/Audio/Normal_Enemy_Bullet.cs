@@ -27,7 +27,7 @@ public class Normal_Enemy_Bullet : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.GetComponent<PlayerControler>() == true || collision.gameObject.GetComponent<Car_bomb_behaviour>() == true || collision.gameObject.GetComponent<Normal_Ally_Bullet>() == true || collision.gameObject.GetComponent<Medium_Ally_Bullet>() == true || collision.gameObject.GetComponent<Heavy_Ally_Bullet>() == true || collision.gameObject.GetComponent<BoxCollider2D>() == true || collision.gameObject.GetComponent<CompositeCollider2D>() == true)
+        if (collision.gameObject.GetComponent<PlayerControler>() || collision.gameObject.GetComponent<Car_bomb_behaviour>() || collision.gameObject.GetComponent<Normal_Ally_Bullet>() || collision.gameObject.GetComponent<Medium_Ally_Bullet>() || collision.gameObject.GetComponent<Heavy_Ally_Bullet>() || collision.gameObject.GetComponent<BoxCollider2D>() || collision.gameObject.GetComponent<CompositeCollider2D>())
         {
             Debug.Log("Player hit");
             Instantiate(explosion, transform.position, Quaternion.identity);
