@@ -68,8 +68,6 @@ public class Heavy_Enemy_Controller : MonoBehaviour
 
         float distance_EnemyToNextPos = Vector3.Distance(nextPos, transform.position);
 
-        PlayerInsight();
-
         // go to player
         if(distance_EnemyToPlayer < maxRange && distance_EnemyToPlayer > minRange && PlayerInsight()){
             animator.SetBool("isIdle", false);

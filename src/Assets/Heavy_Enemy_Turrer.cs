@@ -38,8 +38,6 @@ public class Heavy_Enemy_Turrer : MonoBehaviour
         Vector3 direction = new Vector3(player.position.x - transform.position.x, player.position.y - transform.position.y, 0); 
         float distance_EnemyToPlayer = direction.magnitude;
 
-        PlayerInsight();
-
         if (distance_EnemyToPlayer <= maxRange && PlayerInsight()){
             Vector3 diference = player.position - transform.position;
             float rotationZ = Mathf.Atan2(diference.y, diference.x) * Mathf.Rad2Deg - 90f;

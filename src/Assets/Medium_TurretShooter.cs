@@ -42,7 +42,6 @@ public class MediumTurretShooter : MonoBehaviour
     void Update()
     {
         Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        Vector3 playerPosition = player.position;
 
         direction = new Vector3(mousePosition.x - transform.position.x, mousePosition.y - transform.position.y, 0f);
         transform.up = direction;

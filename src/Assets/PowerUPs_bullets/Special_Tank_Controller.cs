@@ -26,7 +26,6 @@ public class Special_Tank_Controller : MonoBehaviour
     void Update()
     {
         timer += Time.deltaTime;
-        Vector3 pos = transform.position;
         if (timer >= tankDuration || Input.GetKeyDown(KeyCode.Q) && !player.activeInHierarchy)
         {
             player.SetActive(true);

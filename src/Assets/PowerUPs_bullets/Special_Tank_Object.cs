@@ -3,7 +3,6 @@ using UnityEngine;
 public class Special_Tank_Object : MonoBehaviour
 {
     float x;
-    float timer;
     float timeCounter;
     // Update is called once per frame
     void Update()

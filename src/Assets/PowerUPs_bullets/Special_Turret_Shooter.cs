@@ -12,7 +12,6 @@ public class Special_Turret_Shooter : MonoBehaviour
     void Update()
     {
         Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        Vector3 pos = specialPlayer.position;
         direction = new Vector3(mousePos.x - transform.position.x, mousePos.y - transform.position.y);
         transform.up = direction;
         timeSinceShootBullet += Time.deltaTime;

@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class life : MonoBehaviour
 {
-    float timer;
     float timeCounter;
     // Update is called once per frame
     void Update()

@@ -71,7 +71,6 @@ public class Light_Enemy_Controller : MonoBehaviour
 
         float nextPosDistance = Vector3.Distance(nextPos, transform.position);
 
-        bool playerInSight = PlayerInsight();
 
         if (ply_distance < maxRange && ply_distance > minRange && PlayerInsight())
         {

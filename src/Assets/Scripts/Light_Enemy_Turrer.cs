@@ -40,7 +40,6 @@ public class Light_Enemy_Turrer : MonoBehaviour
         }
 
         float ply_distance = new Vector3(player.position.x - transform.position.x, player.position.y - transform.position.y, 0).magnitude;
-        bool playerInSight = PlayerInsight();
         if (ply_distance <= maxRange && PlayerInsight())
         {
             Vector3 diff = player.position - transform.position;

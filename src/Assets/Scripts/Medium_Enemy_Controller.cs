@@ -74,7 +74,6 @@ public class Medium_Enemy_Controller : MonoBehaviour
 
         float nextPosDistance = Vector3.Distance(nextPos, transform.position);
 
-        bool playerInSight = PlayerInsight();
 
         if (ply_distance < maxRange && ply_distance > minRange && PlayerInsight())
         {

@@ -32,7 +32,6 @@ public class LightTurretShooter : MonoBehaviour
     void Update()
     {
         Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        Vector3 tankPosition = player.position;
         direction = new Vector3(mousePosition.x - this.transform.position.x, mousePosition.y - this.transform.position.y, 0);
         this.transform.up = direction;
 

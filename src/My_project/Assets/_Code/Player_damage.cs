@@ -3,8 +3,6 @@ using UnityEngine.UI;
 
 public class Player_damage : MonoBehaviour
 {
-    Transform hearts;
-
     public int maxHealth = 200;
     public int currentHealth;
     float reparation_cooldown = 3f;
