@@ -127,14 +127,14 @@ public class Heavy_Enemy_Controller : MonoBehaviour
         }
     }
 
-    // play the audios of 1
+    // plays the movement sound
     void Play()
     {
         audios_number += 1;
         audioEmitter.Play();
     }
 
-    // stops the audios of 1
+    // stops the movement sound
     void Stop()
     {
         audioEmitter.Stop();

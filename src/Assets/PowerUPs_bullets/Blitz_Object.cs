@@ -2,30 +2,30 @@ using UnityEngine;
 
 public class Blitz_Object : MonoBehaviour
 {
-    float x;
+    float angle;
     float timeCounter;
     // Update is called once per frame
     void Update()
     {
-        Flip();
+        Grow();
         Shrink();
         timeCounter += Time.deltaTime;
-        x = x + Time.deltaTime* 12;
-        transform.rotation = Quaternion.Euler(0,0,x);
+        angle = angle + Time.deltaTime* 12;
+        transform.rotation = Quaternion.Euler(0,0,angle);
         if (timeCounter <= 1)
         {
             Shrink();
         }
         if (timeCounter>1 && timeCounter<=2)
         {
-            Flip();
+            Grow();
         }
         if(timeCounter > 2)
         {
             timeCounter = 0;
         }
     }
-    void Flip()
+    void Grow()
     {
         transform.localScale += new Vector3(.001f, .001f, 0);
     }

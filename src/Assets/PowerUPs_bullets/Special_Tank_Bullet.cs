@@ -8,7 +8,7 @@ public class Special_Tank_Bullet : MonoBehaviour
 
     public Vector3 direction;
     public GameObject explosion;
-    private void stars()
+    private void Start()
     {
         timer = 0;
     }

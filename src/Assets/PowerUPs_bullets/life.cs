@@ -6,7 +6,7 @@ public class life : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Flip();
+        Grow();
         Shrink();
         timeCounter += Time.deltaTime;
         if (timeCounter <= 2)
@@ -15,14 +15,14 @@ public class life : MonoBehaviour
         }
         if (timeCounter > 2 && timeCounter <= 4)
         {
-            Flip();
+            Grow();
         }
         if (timeCounter > 4)
         {
             timeCounter = 0;
         }
     }
-    void Flip()
+    void Grow()
     {
         transform.localScale += new Vector3(.005f, .005f, 0);
     }

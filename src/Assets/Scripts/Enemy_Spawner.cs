@@ -11,7 +11,7 @@ public class E_Spawner: MonoBehaviour
     public Transform player;
     public float maxdistaceToRespawn = 20f;
     public float mindistaceToRespawn = 15f;
-    private float r;
+    private float spawnerSelector;
     public float SpawnCoolDown = 7.5f;
     private float timer;
 
@@ -20,18 +20,18 @@ public class E_Spawner: MonoBehaviour
     {
         player = GameObject.Find("Player").transform;
         timer = 0;
-        r = Random.Range(0, 3);
+        spawnerSelector = Random.Range(0, 3);
 
-        if (r == 0 && timer <= 1f){
+        if (spawnerSelector == 0 && timer <= 1f){
             Instantiate(enemyPrefab, spawnpoint1.position, Random.rotation).GetComponent<Rigidbody2D>();
         }
 
-        if (r == 1 && timer <= 1f){
+        if (spawnerSelector == 1 && timer <= 1f){
             Instantiate(enemyPrefab, spawnpoint2.position, Random.rotation).GetComponent<Rigidbody2D>();
         }
 
 
-        if (r == 2 && timer <= 1f){
+        if (spawnerSelector == 2 && timer <= 1f){
             Instantiate(enemyPrefab, spawnpoint3.position, Random.rotation).GetComponent<Rigidbody2D>();
         }
         
@@ -45,7 +45,7 @@ public class E_Spawner: MonoBehaviour
 
         if (ply_distance <= maxdistaceToRespawn && ply_distance >= mindistaceToRespawn)
         {
-            if (r == 0)
+            if (spawnerSelector == 0)
             {
                 float enemyToSpawn = new Vector3(enemyPref.position.x - spawnpoint1.position.x, enemyPref.position.y - spawnpoint1.position.y, 0).magnitude;
 
@@ -57,7 +57,7 @@ public class E_Spawner: MonoBehaviour
 
             }
 
-            if (r == 1)
+            if (spawnerSelector == 1)
             {
                 float enemyToSpawn = new Vector3(enemyPref.position.x - spawnpoint2.position.x, enemyPref.position.y - spawnpoint2.position.y, 0).magnitude;
 
@@ -67,7 +67,7 @@ public class E_Spawner: MonoBehaviour
                     timer = 0f;
                 }
             }
-            if (r == 2)
+            if (spawnerSelector == 2)
             {
                 float enemyToSpawn = new Vector3(enemyPref.position.x - spawnpoint3.position.x, enemyPref.position.y - spawnpoint3.position.y, 0).magnitude;
 

@@ -7,7 +7,7 @@ public class Credits : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        quitGame.onClick.AddListener(quitClick);
+        quitGame.onClick.AddListener(creditsClick);
     }
 
     // Update is called once per frame
@@ -15,7 +15,7 @@ public class Credits : MonoBehaviour
     {
         
     }
-    void quitClick()
+    void creditsClick()
     {
         
         SceneManager.LoadScene("Credits");

@@ -10,7 +10,7 @@ public class Normal_Enemy_Bullet : MonoBehaviour
 
     public Vector3 direction;
 
-    void stars()
+    void Start()
     {
         timer = 0f;
     }
